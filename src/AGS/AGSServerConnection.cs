@@ -55,6 +55,15 @@ namespace ESRI.ArcGIS.ADF.Connection.AGS
 		}
 
 		/// <summary>
+		/// Deserialization runs no constructor, so m_impersonation is created here for Connect.
+		/// </summary>
+		[System.Runtime.Serialization.OnDeserialized()]
+		private void OnDeserialized(System.Runtime.Serialization.StreamingContext context)
+		{
+			m_impersonation = new Impersonation();
+		}
+
+		/// <summary>
 		/// Constructor for an AGSServerConnection.
 		/// </summary>
 		/// <param name="host">Full URL endpoint of ArcGIS Server (http://server:port/arcgis/com).</param>
