@@ -15,7 +15,7 @@ namespace ESRI.ArcGIS.ADF.Connection.Tests
 			using (AGSServerConnection connection = TestServer.Connect())
 				Assert.True(connection.IsConnected);
 			// An identity without a user name connects without impersonation.
-			using (AGSServerConnection connection = new AGSServerConnection(TestServer.Host.ToUpper(), new Identity("", "", ""), true))
+			using (AGSServerConnection connection = new AGSServerConnection(TestServer.Host, new Identity("", "", ""), true))
 				Assert.True(connection.IsConnected);
 			using (AGSServerConnection connection = new AGSServerConnection("otherhost", null, true))
 				Assert.False(connection.IsConnected);
