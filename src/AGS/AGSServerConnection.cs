@@ -91,7 +91,8 @@ namespace ESRI.ArcGIS.ADF.Connection.AGS
 			// Set before Connect, because Connect reads it to decide whether to cache the manager
 			// and admin wrappers.
 			m_releaseServerOnDispose = releaseServerOnDispose;
-			Connect();
+			if (connect)
+				Connect();
 		}
 
 		/// <summary>
@@ -102,7 +103,8 @@ namespace ESRI.ArcGIS.ADF.Connection.AGS
 		/// to the server upon instance creation.</param>
 		public AGSServerConnection(string host, Identity identity, bool connect) : this(host, identity)
 		{
-			Connect();
+			if (connect)
+				Connect();
 		}
 
 		/// <summary>
@@ -113,14 +115,16 @@ namespace ESRI.ArcGIS.ADF.Connection.AGS
 		/// to the server upon instance creation.</param>
 		public AGSServerConnection(string host, Identity identity, string userInfo, bool connect) : this(host, identity, userInfo)
 		{
-			Connect();
+			if (connect)
+				Connect();
 		}
 
 		public AGSServerConnection(string host, Identity identity, string userInfo, bool connect, bool releaseServerOnDispose) : this(host, identity, userInfo)
 		{
 			// Set before Connect for the same reason as in the four-argument constructor.
 			m_releaseServerOnDispose = releaseServerOnDispose;
-			Connect();
+			if (connect)
+				Connect();
 		}
 
 		/// <summary>
@@ -403,6 +407,7 @@ namespace ESRI.ArcGIS.ADF.Connection.AGS
 							{
 								sonm.Name = soConfigInfo.Name;
 								sonm.Type = soConfigInfo.TypeName;
+								sonm.Extensions = GetExtensionsForServerObject(soConfigInfo.Name, soConfigInfo.TypeName);
 								m_sonames.Add(sonm);
 							}
 						}
@@ -410,16 +415,17 @@ namespace ESRI.ArcGIS.ADF.Connection.AGS
 						{
 							sonm.Name = soConfigInfo.Name;
 							sonm.Type = soConfigInfo.TypeName;
+							sonm.Extensions = GetExtensionsForServerObject(soConfigInfo.Name, soConfigInfo.TypeName);
 							m_sonames.Add(sonm);
 						}
-
-						sonm.Extensions = GetExtensionsForServerObject(soConfigInfo.Name, soConfigInfo.TypeName);
 					}
 
 					soConfigInfo = soEnum.Next();
 				}
 				
-				ComReleaser.ReleaseCOMObject(serverObjectManager2);
+				// The wrapper that Connect cached is shared by this connection and released in Dispose.
+				if (serverObjectManager2 != m_somRCW)
+					ComReleaser.ReleaseCOMObject(serverObjectManager2);
 				ComReleaser.ReleaseCOMObject(soEnum);
 				ComReleaser.ReleaseCOMObject(soConfigInfo);
 				soEnum = null;
@@ -509,7 +515,8 @@ namespace ESRI.ArcGIS.ADF.Connection.AGS
 				maps = GetDataFramesFromMapServerObject(mapServer);
 				ctxt.ReleaseContext();
 
-				ESRI.ArcGIS.ADF.ComReleaser.ReleaseCOMObject(som);
+				if (som != m_somRCW)
+					ESRI.ArcGIS.ADF.ComReleaser.ReleaseCOMObject(som);
 				ESRI.ArcGIS.ADF.ComReleaser.ReleaseCOMObject(ctxt);
 				ESRI.ArcGIS.ADF.ComReleaser.ReleaseCOMObject(mapServer);
 			}
@@ -542,7 +549,8 @@ namespace ESRI.ArcGIS.ADF.Connection.AGS
 				maps = GetDataFramesFromMapServerObject(mapServer, forOneDataFrameReturnNameAsDefault);
 				ctxt.ReleaseContext();
 
-				ESRI.ArcGIS.ADF.ComReleaser.ReleaseCOMObject(som);
+				if (som != m_somRCW)
+					ESRI.ArcGIS.ADF.ComReleaser.ReleaseCOMObject(som);
 				ESRI.ArcGIS.ADF.ComReleaser.ReleaseCOMObject(ctxt);
 				ESRI.ArcGIS.ADF.ComReleaser.ReleaseCOMObject(mapServer);
 			}
@@ -705,7 +713,7 @@ namespace ESRI.ArcGIS.ADF.Connection.AGS
 			ESRI.ArcGIS.Server.IServerObjectConfigurationInfo soConfig = getSOConfig(serverObjectName, serverObjectType);
 			
 			// Marshalling last remoting issue
-			bool rv = soConfig.IsPooled;
+			bool rv = soConfig != null && soConfig.IsPooled;
 
 			ESRI.ArcGIS.ADF.ComReleaser.ReleaseCOMObject(soConfig);
 

@@ -28,7 +28,7 @@ namespace ESRI.ArcGIS.ADF.Connection.AGS
 		private string m_type = "";
 		/// <summary>
 		/// Starts as an empty collection, but the setter accepts any value, including null, and
-		/// GetServerObjectNames replaces it for each started object.
+		/// GetServerObjectNames replaces it for each object it lists.
 		/// </summary>
 		private StringCollection m_exts = new StringCollection();
 

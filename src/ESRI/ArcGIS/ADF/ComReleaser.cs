@@ -59,6 +59,9 @@ namespace ESRI.ArcGIS.ADF
 		/// <param name="disposing">Indicates whether Dispose is being called deterministically or non-deterministically.</param>
 		protected virtual void Dispose(bool disposing)
 		{
+			// A second Dispose finds the list already cleared and has nothing left to release.
+			if(m_array == null)
+				return;
 			int nCOMObjectCount = m_array.Count;
 			for(int i=0; i<nCOMObjectCount; i++)
 			{
