@@ -640,9 +640,9 @@ namespace ESRI.ArcGIS.ADF.Connection.AGS
 		
 			ESRI.ArcGIS.Server.IServerObjectConfigurationInfo soConfig = getSOConfig(service, Constants.AGS_MAPSERVER_TYPE);
 			// Only the existence of a configuration is checked, so a stopped service still counts.
-			bool mises = !(soConfig == null);
+			bool isMapServer = !(soConfig == null);
 			ESRI.ArcGIS.ADF.ComReleaser.ReleaseCOMObject(soConfig);
-			return mises;
+			return isMapServer;
 		}
 
 		/// <summary>
@@ -653,9 +653,9 @@ namespace ESRI.ArcGIS.ADF.Connection.AGS
 		public bool IsGeocodeServer(string service)
 		{
 			ESRI.ArcGIS.Server.IServerObjectConfigurationInfo soConfig = getSOConfig(service, Constants.AGS_GEOCODE_TYPE);
-			bool gis = !(soConfig == null);
+			bool isGeocodeServer = !(soConfig == null);
 			ESRI.ArcGIS.ADF.ComReleaser.ReleaseCOMObject(soConfig);
-			return gis;
+			return isGeocodeServer;
 		}
 
 		/// <summary>
@@ -666,9 +666,9 @@ namespace ESRI.ArcGIS.ADF.Connection.AGS
 		public bool IsGPServer(string service)
 		{
 			ESRI.ArcGIS.Server.IServerObjectConfigurationInfo soConfig = getSOConfig(service, Constants.AGS_GP_TYPE);
-			bool gpis = !(soConfig == null);
+			bool isGPServer = !(soConfig == null);
 			ESRI.ArcGIS.ADF.ComReleaser.ReleaseCOMObject(soConfig);
-			return gpis;
+			return isGPServer;
 		}
 
 		/// <summary>
@@ -681,15 +681,15 @@ namespace ESRI.ArcGIS.ADF.Connection.AGS
 			// One name can exist under several types, so the list may hold more than one entry,
 			// always in the order MapServer, GeocodeServer, GPServer; each check is a separate
 			// lookup.
-			System.Collections.Generic.List<string> retsvc = new System.Collections.Generic.List<string>();
+			System.Collections.Generic.List<string> serviceTypes = new System.Collections.Generic.List<string>();
 			if(IsMapServer(service))
-				retsvc.Add(Constants.AGS_MAPSERVER_TYPE);
+				serviceTypes.Add(Constants.AGS_MAPSERVER_TYPE);
 			if(IsGeocodeServer(service))
-				retsvc.Add(Constants.AGS_GEOCODE_TYPE);
+				serviceTypes.Add(Constants.AGS_GEOCODE_TYPE);
 			if(IsGPServer(service))
-				retsvc.Add(Constants.AGS_GP_TYPE);
+				serviceTypes.Add(Constants.AGS_GP_TYPE);
 
-			return retsvc;
+			return serviceTypes;
 		}
 
 		/// <summary>
@@ -713,11 +713,11 @@ namespace ESRI.ArcGIS.ADF.Connection.AGS
 			ESRI.ArcGIS.Server.IServerObjectConfigurationInfo soConfig = getSOConfig(serverObjectName, serverObjectType);
 			
 			// Marshalling last remoting issue
-			bool rv = soConfig != null && soConfig.IsPooled;
+			bool isPooled = soConfig != null && soConfig.IsPooled;
 
 			ESRI.ArcGIS.ADF.ComReleaser.ReleaseCOMObject(soConfig);
 
-			return rv;
+			return isPooled;
 		}
 	}
 }
