@@ -375,7 +375,7 @@ namespace ESRI.ArcGIS.ADF.Connection.AGS
 				ServerObjectName sonm;
 
 				ESRI.ArcGIS.Server.IEnumServerObjectConfigurationInfo soEnum = this.ServerObjectManager.GetConfigurationInfos();
-				//Get the Number of soConfigInfos to determine the size of the List we need to just init our List to that value and MutableSafe
+				//Get the Number of soConfigInfos to determine the size of the List we need to just init our List to that value
 				m_sonames = new ArrayList(soEnum.Count);
 				ESRI.ArcGIS.Server.IServerObjectConfigurationInfo soConfigInfo = soEnum.Next();
 
@@ -620,9 +620,7 @@ namespace ESRI.ArcGIS.ADF.Connection.AGS
 			try
 			{
 				ESRI.ArcGIS.Server.IServerObjectManager som = this.ServerObjectManager;
-				ESRI.ArcGIS.Server.IServerObjectConfigurationInfo soInfo = null;
-				soInfo = som.GetConfigurationInfo(soName, soType);
-				return soInfo;
+				return som.GetConfigurationInfo(soName, soType);
 			}
 			catch
 			{
@@ -711,8 +709,7 @@ namespace ESRI.ArcGIS.ADF.Connection.AGS
 		public bool IsServerObjectPooled(string serverObjectName, string serverObjectType)
 		{
 			ESRI.ArcGIS.Server.IServerObjectConfigurationInfo soConfig = getSOConfig(serverObjectName, serverObjectType);
-			
-			// Marshalling last remoting issue
+
 			bool isPooled = soConfig != null && soConfig.IsPooled;
 
 			ESRI.ArcGIS.ADF.ComReleaser.ReleaseCOMObject(soConfig);

@@ -28,8 +28,7 @@ namespace ESRI.ArcGIS.ADF.Connection.AGS
 		{
 			// The third argument picks the constructor that connects at once, so the connection is
 			// made before returning and an empty connection string throws ServerHostNullException.
-			AGSServerConnection conn = new AGSServerConnection(connectionString, identity, true);
-			return conn;
+			return new AGSServerConnection(connectionString, identity, true);
 		}
 	}
 }

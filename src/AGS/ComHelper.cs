@@ -95,9 +95,7 @@ namespace ESRI.ArcGIS.ADF.Connection.AGS
 			CLSIDFromProgIDEx(progId, out clsid);
 
 			// Create an instance on the specified server
-			object server = CreateRemoteInstance(clsid, serverName, throwExceptionOnUnauthorizedAccess);
-
-			return server;
+			return CreateRemoteInstance(clsid, serverName, throwExceptionOnUnauthorizedAccess);
 		}
 
 		/// <summary>
@@ -209,8 +207,6 @@ namespace ESRI.ArcGIS.ADF.Connection.AGS
 				
 			IServer serverConnection = (IServer)server;
 			// Initialize the server connection
-			System.Reflection.Assembly executingAssembly = System.Reflection.Assembly.GetAssembly(this.GetType());
-			System.Version executingVersion = executingAssembly.GetName().Version;
 			// Runs on every connection, after the remote instance has been created.
 			RuntimeManager.Bind(ESRI.ArcGIS.ProductCode.Server);
 

@@ -31,8 +31,7 @@ namespace ESRI.ArcGIS.ADF.Connection.Local
 		{
 			// The three-argument FromArgb gives a fully opaque colour; only red, green and blue
 			// are read.
-			System.Drawing.Color gdiColor = System.Drawing.Color.FromArgb(rgbColor.Red, rgbColor.Green, rgbColor.Blue);
-			return gdiColor;
+			return System.Drawing.Color.FromArgb(rgbColor.Red, rgbColor.Green, rgbColor.Blue);
 		}
 		
 		/// <summary>
@@ -133,12 +132,10 @@ namespace ESRI.ArcGIS.ADF.Connection.Local
 		{
 			if(o == null)
 				return null;
-			object obj = null;
 			// The copy is made by saving to XML in the source context and loading it in the
 			// target, so the result is a separate object belonging to the target context.
 			string strXML = from.SaveObject(o);
-			obj = to.LoadObject(strXML);
-			return obj;
+			return to.LoadObject(strXML);
 		}
 	}
 }
